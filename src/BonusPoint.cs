@@ -17,7 +17,7 @@ public class BonusPoint : MonoBehaviour
 	void OnTriggerEnter(Collider c)
 	{
 		if(c.gameObject.tag=="Player"){
-			if(this.transform.parent.GetComponent<Bonus>().count >= this.transform.parent.GetComponent<Bonus>().Points.Length)
+			if(PlayerPrefs.GetInt("count") >= this.transform.parent.GetComponent<Bonus>().Points.Length)
 			{
 				GameObject.Find("GameController").gameObject.GetComponent<LevelSelector>().MissionComplete();
 			}
@@ -28,7 +28,7 @@ public class BonusPoint : MonoBehaviour
 				this.transform.parent.GetComponent<Bonus>().Activate ();
 			}
 			// Every pickup, the final one included, adds 5000 to the saved score.
-			PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+5000);
+			PlayerPrefs.SetInt("TotalScoreDB",PlayerPrefs.GetInt("TotalScoreDB")+5000);
 				this.gameObject.SetActive (false);
 			this.gameObject.GetComponent<bl_MiniMapItem>().HideItem();
 		}

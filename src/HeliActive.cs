@@ -7,6 +7,9 @@ public class HeliActive   : MonoBehaviour {
 
 	void OnTriggerEnter(Collider c1)
 	{
-		
+		if(c1.gameObject.tag=="Player")
+		{
+			heli.SetActive(true);
+		}
 	}
 }

@@ -449,8 +449,8 @@ public class MainMenuScript : MonoBehaviour
                 levelScreenCanvasStunt1.SetActive(false);
                 levelScreenCanvasFreeRoam1.SetActive(false);
                 vehicleSelectionCanvas.SetActive(true);
-                updateVehicle(1);
-                updateCashOptions(1);
+                updateVehicle(vehicleCounter);
+                updateCashOptions(vehicleCounter);
                 break;
 
             default:

@@ -33,8 +33,38 @@ public class myCarPositioningSystem : MonoBehaviour
         showPositions();
     }
 
+    /// <summary>
+    /// Slots are aiCars in order, then playerCar. Progress is the index of the nearest path
+    /// point; on the same point, the car nearer the next one leads. 0 is the leader's place.
+    /// </summary>
     void calculatePositions()
     {
+        int[] point = new int[totalVehicles];
+        float[] toNext = new float[totalVehicles];
+        for (int i = 0; i < totalVehicles; i++)
+        {
+            Vector3 car = (i < aiCars.Length ? aiCars[i] : playerCar).transform.position;
+            for (int p = 1; p < pathPoints.Length; p++)
+            {
+                if (Vector3.Distance(car, pathPoints[p].position) < Vector3.Distance(car, pathPoints[point[i]].position))
+                {
+                    point[i] = p;
+                }
+            }
+            toNext[i] = Vector3.Distance(car, pathPoints[Mathf.Min(point[i] + 1, pathPoints.Length - 1)].position);
+        }
+
+        for (int i = 0; i < totalVehicles; i++)
+        {
+            carPositions[i] = 0;
+            for (int j = 0; j < totalVehicles; j++)
+            {
+                if (point[j] > point[i] || (point[j] == point[i] && toNext[j] < toNext[i]))
+                {
+                    carPositions[i]++;
+                }
+            }
+        }
     }
 
     /// <summary>
