@@ -56,6 +56,14 @@ namespace UnityEngine
         public static void Release(string key) => released.Add(key);
         public static void Connect(bool gamepad) => joystick = gamepad;
 
+        internal static void Reset()
+        {
+            pressed.Clear();
+            released.Clear();
+            NextFrame();
+            joystick = false;
+        }
+
         internal static void NextFrame()
         {
             down.Clear();

@@ -216,7 +216,6 @@ namespace UnityEngine
     {
         public bool allowSceneActivation = true;
         public bool isDone { get; internal set; }
-        public float progress { get; internal set; }
     }
 
     /// <summary>
@@ -259,8 +258,7 @@ namespace UnityEngine
             Time.timeScale = 1;
             AudioListener.volume = 1;
             PlayerPrefs.DeleteAll();
-            Input.Connect(false);
-            Input.NextFrame();
+            Input.Reset();
             Social.Reset();
             Application.platform = RuntimePlatform.Android;
             Application.systemLanguage = Application.MachineLanguage();
@@ -283,17 +281,11 @@ namespace UnityEngine
             foreach (var load in loads.ToList())
             {
                 if (load.operation != null && !load.operation.allowSceneActivation)
-                {
-                    load.operation.progress = 0.9f;
                     break;
-                }
                 loads.Remove(load);
                 Load(load.index, load.additive);
                 if (load.operation != null)
-                {
-                    load.operation.progress = 1;
                     load.operation.isDone = true;
-                }
             }
 
             foreach (MonoBehaviour b in Behaviours())

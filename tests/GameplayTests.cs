@@ -22,7 +22,7 @@ public class GameplayTests : Game
         Assert.Equal(Obj("Environment").transform, GameObject.Find("Level31").transform.parent);
         Assert.True(Vector3.Distance(new Vector3(2, 0, -3), Obj("Forklift1").transform.position) < 1e-4);
         Assert.True(Vector3.Distance(Obj("MapPose").transform.position, Obj("FullMap").transform.position) < 1e-4);
-        Assert.True(Vector3.Distance(Vector3.zero, Obj("FullMap").transform.rotation * Vector3.forward - new Vector3(1, 0, 0)) < 1e-4);
+        Assert.True(Vector3.Distance(new Vector3(1, 0, 0), Obj("FullMap").transform.forward) < 1e-4);
 
         Play("wait 3.45");
         Assert.True(Shown("PalletMsg1") && !Shown("PauseBtn"));

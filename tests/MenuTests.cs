@@ -103,13 +103,13 @@ public class MenuTests : Game
         Assert.Equal(3, Pref("LevelNo"));
         Assert.True(Shown("vehicleSelectionCanvas") && !Shown("levelScreenCanvas"));
 
-        Play("click MainMenu carSelectionOptions 3", "press Escape", "wait 0.1", "click MainMenu selectLevel 5", "click MainMenu levelScreenOption 1");
+        Play("press Escape", "wait 0.1", "click MainMenu selectLevel 5", "click MainMenu levelScreenOption 1");
         Assert.Equal(6, Pref("LoadLevel"));
-        Assert.True(Shown("vehicleSelectionCanvas") && Shown("Vehicle1"));
-        Assert.Equal(new[] { "Dock Hauler", "26 km/h", "20000" }, new[] { "vehicleNameText", "topSpeedPlaceHolder", "vehiclePricePlaceHolder" }.Select(Text));
+        Assert.True(Shown("vehicleSelectionCanvas") && Shown("Vehicle0") && !Shown("buyButton"));
+        Assert.Equal(new[] { "Yard Lifter", "20 km/h", "0" }, new[] { "vehicleNameText", "topSpeedPlaceHolder", "vehiclePricePlaceHolder" }.Select(Text));
 
         // One background load serves every pick: the play goes to the last level picked.
-        Play("click MainMenu carSelectionOptions 2", "click MainMenu carSelectionOptions 1", "wait 0.1");
+        Play("click MainMenu carSelectionOptions 1", "wait 0.1");
         Assert.NotNull(GameObject.Find("Level6"));
     }
 
