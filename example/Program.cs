@@ -82,6 +82,7 @@ public static class Commands
                         Console.WriteLine(w[1] + " = " + PlayerPrefs.GetInt(w[1]));
                     break;
                 case "show":
+                    Console.WriteLine("time scale " + Figure(Time.timeScale) + ", volume " + Figure(AudioListener.volume) + ", quality " + QualitySettings.GetQualityLevel() + ", skybox " + RenderSettings.skybox?.name);
                     foreach (GameObject o in Engine.Objects.Where(o => o.transform.parent == null && o.activeSelf).ToList())
                         Show(o, "");
                     break;
@@ -98,6 +99,9 @@ public static class Commands
     }
 
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
+
+    /// <summary>Rounded to two decimals, with a point as the decimal mark.</summary>
+    static string Figure(float f) => (Math.Round(f, 2) + 0).ToString(CultureInfo.InvariantCulture);
 
     static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException("no active object " + name);
 
@@ -122,14 +126,19 @@ public static class Commands
         throw new ArgumentException("no field " + member);
     }
 
-    /// <summary>The active objects as a tree, with each Text's text, Scrollbar's size and Renderer's material, and disabled scripts marked.</summary>
+    /// <summary>The active objects as a tree, each with its position and what its components show.</summary>
     static void Show(GameObject o, string indent)
     {
+        Vector3 p = o.transform.position;
         var parts = o.GetComponents<Component>().Select(c => c switch
         {
+            Transform when p.x != 0 || p.y != 0 || p.z != 0 => " at (" + Figure(p.x) + ", " + Figure(p.y) + ", " + Figure(p.z) + ")",
             Text t => " \"" + t.text + "\"",
             Scrollbar s => " size=" + s.size.ToString(CultureInfo.InvariantCulture),
             Renderer r => " material=" + r.material?.name,
+            Collider { isTrigger: true } => " trigger",
+            AudioSource a => (a.isPlaying ? " playing" : "") + (a.enabled ? "" : " (AudioSource disabled)"),
+            Light l => " color=(" + Figure(l.color.r) + ", " + Figure(l.color.g) + ", " + Figure(l.color.b) + ")",
             MonoBehaviour m when !m.enabled => " (" + m.GetType().Name + " disabled)",
             _ => "",
         });
