@@ -103,6 +103,8 @@ public static class Commands
     /// <summary>Rounded to two decimals, with a point as the decimal mark.</summary>
     static string Figure(float f) => (Math.Round(f, 2) + 0).ToString(CultureInfo.InvariantCulture);
 
+    static string Figures(params float[] f) => "(" + string.Join(", ", f.Select(Figure)) + ")";
+
     static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException("no active object " + name);
 
     /// <summary>As the Inspector does: a public field of a script, or the position "x,y,z" of the Transform.</summary>
@@ -132,13 +134,13 @@ public static class Commands
         Vector3 p = o.transform.position;
         var parts = o.GetComponents<Component>().Select(c => c switch
         {
-            Transform when p.x != 0 || p.y != 0 || p.z != 0 => " at (" + Figure(p.x) + ", " + Figure(p.y) + ", " + Figure(p.z) + ")",
+            Transform when p.x != 0 || p.y != 0 || p.z != 0 => " at " + Figures(p.x, p.y, p.z),
             Text t => " \"" + t.text + "\"",
             Scrollbar s => " size=" + s.size.ToString(CultureInfo.InvariantCulture),
             Renderer r => " material=" + r.material?.name,
             Collider { isTrigger: true } => " trigger",
             AudioSource a => (a.isPlaying ? " playing" : "") + (a.enabled ? "" : " (AudioSource disabled)"),
-            Light l => " color=(" + Figure(l.color.r) + ", " + Figure(l.color.g) + ", " + Figure(l.color.b) + ")",
+            Light l => " color=" + Figures(l.color.r, l.color.g, l.color.b),
             MonoBehaviour m when !m.enabled => " (" + m.GetType().Name + " disabled)",
             _ => "",
         });
