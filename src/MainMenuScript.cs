@@ -320,12 +320,16 @@ public class MainMenuScript : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Sound", 0);
                     soundStatus = 1;
+                    soundOnOff[OFF].SetActive(true);
+                    soundOnOff[ON].SetActive(false);
                     AudioListener.volume = 0;
                 }
                 else
                 {
                     PlayerPrefs.SetInt("Sound", 1);
                     soundStatus = 0;
+                    soundOnOff[OFF].SetActive(false);
+                    soundOnOff[ON].SetActive(true);
                     AudioListener.volume = 1;
                 }
                 Debug.Log("sound=" + PlayerPrefs.GetInt("Sound"));

@@ -67,8 +67,10 @@ public class MenuTests : Game
         Load(0);
         Play("click MainMenu playScreenOptions 2", "click MainMenu settingsScreenOptions 1");
         Assert.Equal((0, 0f), (Pref("Sound"), AudioListener.volume));
+        Assert.True(Shown("SoundOff") && !Shown("SoundOn"));
         Play("click MainMenu settingsScreenOptions 1");
         Assert.Equal((1, 1f), (Pref("Sound"), AudioListener.volume));
+        Assert.True(!Shown("SoundOff") && Shown("SoundOn"));
 
         Play("click MainMenu settingsScreenOptions 2");
         Assert.True(Pref("Music") == 0 && Shown("MusicOff") && !Shown("MusicOn") && !Get<AudioSource>("musicSource").isPlaying);
