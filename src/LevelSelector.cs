@@ -217,7 +217,7 @@ public class LevelSelector : MonoBehaviour
         else if (Lifenumber <= 0)
         {
             // With no lives left, this offers the life reward again on every frame until a reward
-            // result arrives. RewardHitbool records which reward to grant.
+            // result arrives or the game is over. RewardHitbool records which reward to grant.
             Lifebar.size = 0f;
 
             if (PlayerPrefs.GetInt("LanguageSet") == 0)
@@ -229,8 +229,11 @@ public class LevelSelector : MonoBehaviour
                 RewardTitleText.text = "获得额外的生命燃料";
             }
 
-            RewardHitbool = true;
-            RewardPanel.SetActive(true);
+            if (!GameOverBool)
+            {
+                RewardHitbool = true;
+                RewardPanel.SetActive(true);
+            }
         }
 
         // The time offer also stays open every frame until RewardTimerbool is cleared by a granted

@@ -205,7 +205,7 @@ public class GameplayTests : Game
     {
         LevelSelector controller = Level(3);
         Play("set GameController Lifenumber 0", "wait 0.1", answer, "wait 0.1");
-        Assert.True(Shown("GameOver"));
+        Assert.True(Shown("GameOver") && !Shown("RewardPanel"));
         Assert.Equal(0, controller.Lifenumber);
         Play("wait 0.3");
         Assert.Equal(0f, Time.timeScale);
