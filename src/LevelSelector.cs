@@ -212,7 +212,7 @@ public class LevelSelector : MonoBehaviour
         }
         else if (Lifenumber == 1)
         {
-            Lifebar.size = 0.2f;
+            Lifebar.size = 0.1f;
         }
         else if (Lifenumber <= 0)
         {
@@ -441,6 +441,7 @@ public class LevelSelector : MonoBehaviour
 
     public void Resume()
     {
+        CancelInvoke("DelayFreeze");
         Time.timeScale = 1;
         AudioListener.volume = 1f;
         Pause.SetActive(false);

@@ -9,7 +9,7 @@ public class LifterSpwanPositions : MonoBehaviour
         // LevelsPlayed indexes positions, so it must stay below the array length. Afterwards the
         // spawn-point parent and this component are destroyed.
         gameObject.transform.position = positions[PlayerPrefs.GetInt("LevelsPlayed")].position;
-        gameObject.transform.rotation = positions[PlayerPrefs.GetInt("LevelsPlayed")].localRotation;
+        gameObject.transform.rotation = positions[PlayerPrefs.GetInt("LevelsPlayed")].rotation;
 
         Destroy(positions[0].parent.gameObject);
         Destroy(GetComponent<LifterSpwanPositions>());
