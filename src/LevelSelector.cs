@@ -354,8 +354,8 @@ public class LevelSelector : MonoBehaviour
         FullMap.transform.rotation = Env.transform.GetChild(0).GetChild(1).transform.rotation;
 
 
-        Player.transform.position = InstanPoint.transform.localPosition;
-        Player.transform.rotation = InstanPoint.transform.localRotation;
+        Player.transform.position = InstanPoint.transform.position;
+        Player.transform.rotation = InstanPoint.transform.rotation;
     }
     /// <summary>
     /// Stops the spinner that Load starts on the way into this scene.
