@@ -921,12 +921,14 @@ public class MainMenuScript : MonoBehaviour
             // Music pref 0 is off, mapped to status 1 (the OFF index). This block runs after the
             // first-time and saved-pref branches above and sets the final status from the prefs.
             musicStatus = 1;
+            musicOnOff[0].SetActive(false);
             musicOnOff[1].SetActive(true);
             musicSource.Stop();
         }
         else
         {
             musicStatus = 0;
+            musicOnOff[0].SetActive(true);
             musicOnOff[1].SetActive(false);
             musicSource.Play();
         }

@@ -34,7 +34,7 @@ public class MenuTests : Game
 
         Assert.Equal(0, QualitySettings.GetQualityLevel());
         Assert.Equal(0, Pref("LanguageSet"));
-        Assert.True(Obj("SoundOff").activeSelf && !Obj("SoundOn").activeSelf && Obj("MusicOff").activeSelf);
+        Assert.True(Obj("SoundOff").activeSelf && !Obj("SoundOn").activeSelf && Obj("MusicOff").activeSelf && !Obj("MusicOn").activeSelf);
         Assert.False(Get<AudioSource>("musicSource").isPlaying);
         Assert.Equal(0f, AudioListener.volume);
         Assert.True(Shown("playScreenCanvas"));
