@@ -13,11 +13,7 @@ using GooglePlayGames;
 
 /*****************************************************************
 
-[CODE_INFO_START]
-<description>
 This scripts is used to  as a central Game Object to manage State of Main Menu 
-</description>
-[CODE_INFO_END]
 
 ******************************************************************/
 
