@@ -134,7 +134,7 @@ public class MainMenuScript : MonoBehaviour
 
     //other variables
     private AsyncOperation loadingProgress;
-    private AsyncOperation abc;
+    private AsyncOperation gameplayLoad;
 
     private float counter;
     public Text PalletsDeliverShow;
@@ -191,9 +191,9 @@ public class MainMenuScript : MonoBehaviour
         // Loads scene build index 1 in the background. With activation held back, the load pauses
         // near the end and isDone stays false until allowSceneActivation is set, so the yield
         // below waits until the player presses play on the vehicle screen.
-        abc = SceneManager.LoadSceneAsync(1);
-        abc.allowSceneActivation = false;
-        yield return abc;
+        gameplayLoad = SceneManager.LoadSceneAsync(1);
+        gameplayLoad.allowSceneActivation = false;
+        yield return gameplayLoad;
 
     }
 
@@ -490,10 +490,10 @@ public class MainMenuScript : MonoBehaviour
                     vehicleSelectionCanvas.SetActive(false);
                     loadingScrenCanvas.SetActive(true);
                     PlayerPrefs.SetInt("SelectedVehicle", vehicleCounter);
-                    // Only works once selectLevel has started loadGameplay, since abc is assigned
+                    // Only works once selectLevel has started loadGameplay, since gameplayLoad is assigned
                     // nowhere else. Allowing activation lets the preloaded gameplay scene finish
                     // and replace this menu, so the prefs above must be written before this line.
-                    abc.allowSceneActivation = true;
+                    gameplayLoad.allowSceneActivation = true;
                 }
                 else
                 {
