@@ -158,8 +158,8 @@ public class MainMenuScript : MonoBehaviour
 
 
     // Pallets deliver
-    string TotalPalletdeliverld1 = "com.example.forklift.ldrboard.totalpallets";
-    string TotalScoreld2 = "com.example.forklift.ldrboard.totalscore";
+    string TotalPalletsLeaderboardId = "com.example.forklift.ldrboard.totalpallets";
+    string TotalScoreLeaderboardId = "com.example.forklift.ldrboard.totalscore";
   
 
     #endregion
@@ -958,8 +958,8 @@ public class MainMenuScript : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-           LeaderboardManager.ReportScore(PlayerPrefs.GetInt("TotalPalletDB"), TotalPalletdeliverld1);
-           LeaderboardManager.ReportScore(PlayerPrefs.GetInt("TotalScoreDB"), TotalScoreld2);
+           LeaderboardManager.ReportScore(PlayerPrefs.GetInt("TotalPalletDB"), TotalPalletsLeaderboardId);
+           LeaderboardManager.ReportScore(PlayerPrefs.GetInt("TotalScoreDB"), TotalScoreLeaderboardId);
         }
         else if (Application.platform == RuntimePlatform.Android)
         {
