@@ -80,10 +80,10 @@ public class LevelSelector : MonoBehaviour
             AudioListener.volume = 1f;
         }
 
-        // The additive level is not ready during Awake, so these steps wait for it. FindPlayeObjr
+        // The additive level is not ready during Awake, so these steps wait for it. FindLevelObjects
         // at 0.8s must run before InstPlayer at 1s, which reads InstanPoint and Env. Play at 1.5s
         // comes after placement.
-        Invoke("FindPlayeObjr", 0.8f);
+        Invoke("FindLevelObjects", 0.8f);
         Invoke("InstPlayer", 1f);
 
         GamePlay.SetActive(false);
@@ -339,7 +339,7 @@ public class LevelSelector : MonoBehaviour
     /// Both objects are found by tag in the additive level. If it has not loaded yet, they stay
     /// null and InstPlayer throws.
     /// </summary>
-    void FindPlayeObjr()
+    void FindLevelObjects()
     {
         InstanPoint = GameObject.FindGameObjectWithTag("InsPoint");
         Env = GameObject.FindGameObjectWithTag("search");
