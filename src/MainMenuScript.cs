@@ -949,12 +949,12 @@ public class MainMenuScript : MonoBehaviour
         ScoreShow.text = PlayerPrefs.GetInt("TotalScoreDB").ToString();
 
         // Authentication above finishes in a callback. If it has not succeeded within these 1.2
-        // seconds, the Android scores are skipped for this menu visit because DelayScoreUpdteCall
+        // seconds, the Android scores are skipped for this menu visit because DelayScoreUpdateCall
         // checks the authenticated flag.
-        Invoke("DelayScoreUpdteCall", 1.2f);
+        Invoke("DelayScoreUpdateCall", 1.2f);
     }
 
-    void DelayScoreUpdteCall()
+    void DelayScoreUpdateCall()
     {
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
