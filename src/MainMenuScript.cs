@@ -315,7 +315,7 @@ public class MainMenuScript : MonoBehaviour
                 if (PlayerPrefs.GetInt("Sound") == 1)
                 {
                     PlayerPrefs.SetInt("Sound", 0);
-                    soundStatus = 1;
+                    soundStatus = OFF;
                     soundOnOff[OFF].SetActive(true);
                     soundOnOff[ON].SetActive(false);
                     AudioListener.volume = 0;
@@ -323,7 +323,7 @@ public class MainMenuScript : MonoBehaviour
                 else
                 {
                     PlayerPrefs.SetInt("Sound", 1);
-                    soundStatus = 0;
+                    soundStatus = ON;
                     soundOnOff[OFF].SetActive(false);
                     soundOnOff[ON].SetActive(true);
                     AudioListener.volume = 1;
@@ -336,7 +336,7 @@ public class MainMenuScript : MonoBehaviour
                 if (PlayerPrefs.GetInt("Music") == 1)
                 {
                     PlayerPrefs.SetInt("Music", 0);
-                    musicStatus = 1;
+                    musicStatus = OFF;
                     musicOnOff[OFF].SetActive(true);
                     musicOnOff[ON].SetActive(false);
                     musicSource.Stop();
@@ -346,7 +346,7 @@ public class MainMenuScript : MonoBehaviour
                 else
                 {
                     PlayerPrefs.SetInt("Music", 1);
-                    musicStatus = 0;
+                    musicStatus = ON;
                     musicOnOff[OFF].SetActive(false);
                     musicOnOff[ON].SetActive(true);
                     musicSource.Play();
@@ -916,32 +916,32 @@ public class MainMenuScript : MonoBehaviour
         {
             // Music pref 0 is off, mapped to status 1 (the OFF index). This block runs after the
             // first-time and saved-pref branches above and sets the final status from the prefs.
-            musicStatus = 1;
-            musicOnOff[0].SetActive(false);
-            musicOnOff[1].SetActive(true);
+            musicStatus = OFF;
+            musicOnOff[ON].SetActive(false);
+            musicOnOff[OFF].SetActive(true);
             musicSource.Stop();
         }
         else
         {
-            musicStatus = 0;
-            musicOnOff[0].SetActive(true);
-            musicOnOff[1].SetActive(false);
+            musicStatus = ON;
+            musicOnOff[ON].SetActive(true);
+            musicOnOff[OFF].SetActive(false);
             musicSource.Play();
         }
 
         //set the toggle sound status
         if (PlayerPrefs.GetInt("Sound") == 0)
         {
-            soundStatus = 1;
-            soundOnOff[0].SetActive(false);
-            soundOnOff[1].SetActive(true);
+            soundStatus = OFF;
+            soundOnOff[ON].SetActive(false);
+            soundOnOff[OFF].SetActive(true);
             AudioListener.volume = 0;
         }
         else
         {
-            soundStatus = 0;
-            soundOnOff[0].SetActive(true);
-            soundOnOff[1].SetActive(false);
+            soundStatus = ON;
+            soundOnOff[ON].SetActive(true);
+            soundOnOff[OFF].SetActive(false);
             AudioListener.volume = 1;
         }
 
